@@ -16,8 +16,7 @@ public class PlayerController : MonoBehaviour
         float moveH = Input.GetAxis("Horizontal");
         float moveV = Input.GetAxis("Vertical");
                 Vector3 force = new Vector3(moveH, 0, moveV);
-        // Axis values run from -1 to 1, so thrust has no effect on the force.
-        rb.AddForce(force);
+        rb.AddForce(force * thrust);
 
     }
 }

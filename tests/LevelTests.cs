@@ -71,8 +71,8 @@ public class LevelTests
     }
 
     [Fact]
-    public void PlayerIsPushedByTheAxes()
+    public void PlayerIsPushedByTheAxesTimesThrust()
     {
-        Assert.EndsWith("player (0.02, 0.00, -0.02)", Play(10, "Horizontal=1 Vertical=-1"));
+        Assert.EndsWith("player (0.11, 0.00, -0.11)", Play(10, "Horizontal=1 Vertical=-1"));
     }
 }

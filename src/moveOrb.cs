@@ -94,9 +94,9 @@ public class moveOrb : MonoBehaviour
     }
 
     void LTaskOnClick() {
-        leftPressed = true;
+        leftPressed = laneNum > 1;
     }
     void RTaskOnClick() {
-        rightPressed = true;
+        rightPressed = laneNum < 3;
     }
 }

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: what src/ calls, and what example/Level.cs needs to drive it.
+// A plain stand-in for Unity: what src/ calls, and what example/Level.cs needs to drive it.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

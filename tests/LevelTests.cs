@@ -29,6 +29,7 @@ public class LevelTests
     {
         Play(30, "left");
         Assert.StartsWith("orb (-1.00, 0.00, 2.40) lane 1", Play(30, "left"));
+        Assert.Contains("lane 2", Play(30, "right"));
         Level.Load();
         Play(1, "left");
         Assert.Contains("lane 1", Play(1, "right"));

@@ -15,8 +15,7 @@ public class PlayerController : MonoBehaviour
     {
         float moveH = Input.GetAxis("Horizontal");
         float moveV = Input.GetAxis("Vertical");
-                Vector3 force = new Vector3(moveH, 0, moveV);
-        rb.AddForce(force * thrust);
+        rb.AddForce(new Vector3(moveH, 0, moveV) * thrust);
 
     }
 }

@@ -30,8 +30,8 @@ public class moveOrb : MonoBehaviour
     void Start()
     {
         originalScale = transform.localScale.x;
-        buttonLeft.GetComponent<Button>().onClick.AddListener(LTaskOnClick);
-        buttonRight.GetComponent<Button>().onClick.AddListener(RTaskOnClick);
+        buttonLeft.onClick.AddListener(LTaskOnClick);
+        buttonRight.onClick.AddListener(RTaskOnClick);
 
     }
 
